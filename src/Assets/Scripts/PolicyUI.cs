@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PolicyUI : MonoBehaviour
+{
+	public string privacyPolicyUrl;
+
+	public void PrivacyPolicyBtn()
+	{
+		Application.OpenURL(privacyPolicyUrl);
+	}
+}

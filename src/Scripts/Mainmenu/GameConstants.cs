@@ -1,0 +1,6 @@
+public class GameConstants
+{
+	public static int GetTotalGameLevels() {
+		return 30;
+	}
+}
