@@ -7,6 +7,7 @@
 //   play MISSION LEVEL    what the mission selection scene does: stores both and loads "Loading"
 //   load SCENE            Application.LoadLevel(SCENE)
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
@@ -65,7 +66,7 @@ public static class Host
 				Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1]));
 				break;
 			case "wait":
-				for (float t = float.Parse(w[1]); t > 0; t -= Engine.FrameTime)
+				for (float t = float.Parse(w[1], CultureInfo.InvariantCulture); t > 0; t -= Engine.FrameTime)
 					Engine.Frame();
 				return;
 			case "send":

@@ -65,7 +65,9 @@ public class PlayTests : GameTest
 		Assert.Contains("LoadLevel: Loading", Run("click btnPause_R", "click btnReplay_R"));
 		Run("wait 0.1", "key Escape");
 		Assert.Equal(3, SettingsGame.GetGameStatus());
-		Assert.Contains("AdMob banner shown\nSound: PlayOneShot btnClick\nLoadLevel: Mainmenu", Run("click btnMainmenu_R"));
+		string menu = Run("click btnMainmenu_R");
+		Assert.Contains("AdMob banner shown\nSound: PlayOneShot btnClick\nLoadLevel: Mainmenu", menu);
+		Assert.DoesNotContain("no receiver", menu);
 		Assert.Equal(1, Time.timeScale);
 	}
 }
