@@ -53,7 +53,7 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			if (later.Count > 0)
 				later.Dequeue()();
-			var live = Behaviours();
+			var live = All<MonoBehaviour>();
 			foreach (var b in live)
 				if (!b.started && Runs(b)) { b.started = true; Call(b, "Start"); }
 			foreach (var b in live)
@@ -63,7 +63,7 @@ namespace UnityEngine
 					Call((MonoBehaviour)i.target, i.method);
 			foreach (var a in All<NavMeshAgent>())
 				a.Step();
-			foreach (var b in Behaviours())
+			foreach (var b in All<MonoBehaviour>())
 			{
 				GUI.matrix = Matrix4x4.identity;
 				Call(b, "OnGUI");
@@ -105,11 +105,6 @@ namespace UnityEngine
 		static bool Runs(MonoBehaviour b)
 		{
 			return b.enabled && b.gameObject.activeInHierarchy && b.gameObject.components.Contains(b);
-		}
-
-		static List<MonoBehaviour> Behaviours()
-		{
-			return All<MonoBehaviour>().ToList();
 		}
 
 		public static IEnumerable<T> All<T>() where T : Component
