@@ -30,6 +30,8 @@ public class AudioAndSettingsTests : GameTest
 
 		SettingsGame.SetSoundOn(0);
 		Assert.Equal("", Run("send __SoundsGame PlayButtonClickSound", "send __SoundsGame PlayObjectHitSound", "send __SoundsGame VoiceMsg 2"));
+		Run("play 1 1", "wait 0.1");
+		Assert.Equal(0, SettingsGame.GetSoundOn());
 	}
 
 	[Fact]

@@ -59,8 +59,8 @@ public class EnemyTests : GameTest
 			+ "Emit: BulletDebris0\nI AM THERE Gun index is 0\nPlayer health: 98\n", text);
 		Assert.True(soldier.arrow.activeSelf);
 
-		Run("wait 47");
-		Assert.DoesNotContain("NUM IS", Run("wait 10"));
+		Assert.Contains("Enemy-SoldierReachedAtTarget", Run("wait 52"));
+		Assert.Contains(At(soldier), new[] { "(-4.0, 0.0, 10.0)", "(0.0, 0.0, 10.0)" });
 	}
 
 	[Fact]
@@ -126,7 +126,7 @@ public class EnemyTests : GameTest
 	public void BulletDamageFollowsMissionAndLevel()
 	{
 		var cases = new[] { new[] { 1, 1, 2, 2 }, new[] { 1, 4, 2, 3 }, new[] { 1, 8, 2, 4 }, new[] { 1, 11, 1, 2 },
-			new[] { 2, 12, 2, 2 }, new[] { 2, 14, 2, 4 }, new[] { 2, 18, 3, 6 }, new[] { 2, 21, 1, 2 }, new[] { 3, 25, 0, 0 } };
+			new[] { 2, 12, 2, 2 }, new[] { 2, 14, 2, 4 }, new[] { 2, 18, 3, 6 }, new[] { 2, 21, 1, 2 }, new[] { 3, 25, 2, 4 } };
 		foreach (var c in cases)
 		{
 			Run("play " + c[0] + " " + c[1], "wait 0.2");

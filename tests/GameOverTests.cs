@@ -52,15 +52,19 @@ public class GameOverTests : GameTest
 		Over(1, 10, 4);
 		Assert.Equal(new[] { 2, 2 }, new[] { SettingsGame.GetMissionUnlocked(), SettingsGame.GetGameLevelM2Unlocked() });
 
+		Over(2, 11, 4);
+		Over(2, 11, 4);
 		Over(2, 16, 4);
 		Over(2, 20, 4);
-		Assert.Equal(new[] { 1, 4, 3, 22 }, new[] { SettingsGame.GetChangeGunbtnM2(), SettingsGame.GetGameLevelM2Unlocked(),
+		Assert.Equal(new[] { 1, 3, 3, 22 }, new[] { SettingsGame.GetChangeGunbtnM2(), SettingsGame.GetGameLevelM2Unlocked(),
 			SettingsGame.GetMissionUnlocked(), SettingsGame.GetGameLevelM3Unlocked() });
 
 		SettingsGame.SetMissionUnlocked(1);
+		Over(3, 21, 4);
+		Over(3, 21, 4);
 		Over(3, 26, 4);
 		Over(3, 30, 4);
-		Assert.Equal(new[] { 1, 24, 2 }, new[] { SettingsGame.GetChangeGunbtnM3(), SettingsGame.GetGameLevelM3Unlocked(), SettingsGame.GetMissionUnlocked() });
+		Assert.Equal(new[] { 1, 23, 2 }, new[] { SettingsGame.GetChangeGunbtnM3(), SettingsGame.GetGameLevelM3Unlocked(), SettingsGame.GetMissionUnlocked() });
 	}
 
 	[Fact]

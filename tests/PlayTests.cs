@@ -52,6 +52,9 @@ public class PlayTests : GameTest
 	public void PauseStopsTimeAndOffersResumeReplayAndMenu()
 	{
 		Run("play 1 1", "wait 0.1");
+		Find<ActivityPlayer>("Player").isStoreActive = true;
+		Assert.DoesNotContain("Back clicked", Run("key Escape"));
+		Find<ActivityPlayer>("Player").isStoreActive = false;
 		string paused = Run("click btnPause_R");
 		Assert.Contains("Paused clicked", paused);
 		Assert.Contains("Heyzap interstitial: default", paused);

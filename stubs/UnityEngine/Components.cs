@@ -96,6 +96,7 @@ namespace UnityEngine
 		public float speed = 3.5f;
 		public int avoidancePriority = 50;
 		Vector3? destination;
+		bool stopped;
 
 		public Vector3 velocity { get; private set; }
 
@@ -105,10 +106,16 @@ namespace UnityEngine
 			return true;
 		}
 
+		// Halts on the path until Resume; a new destination does not resume.
 		public void Stop()
 		{
-			destination = null;
+			stopped = true;
 			velocity = Vector3.zero;
+		}
+
+		public void Resume()
+		{
+			stopped = false;
 		}
 
 		internal void Step()
@@ -116,7 +123,7 @@ namespace UnityEngine
 			if (Time.deltaTime == 0)
 				return;
 			velocity = Vector3.zero;
-			if (destination == null || speed <= 0)
+			if (destination == null || speed <= 0 || stopped)
 				return;
 			var d = destination.Value - transform.position;
 			float step = speed * Time.deltaTime;

@@ -15,6 +15,7 @@ public class ActivityEnemy : MonoBehaviour {
 	private bool ColliderCheck = true;
 
 	private NavMeshAgent agent;
+	private float walkSpeed;
 
 	private Animator anim;
 
@@ -219,6 +220,10 @@ public class ActivityEnemy : MonoBehaviour {
 				}
 
 				if( gameObject.name !=  "Police_Coustom_Launcher(Clone)"){
+								if(agent.speed > 0)
+									walkSpeed = agent.speed;
+								agent.speed = walkSpeed;
+								agent.Resume();
 								agent.SetDestination(targetDestinations[targetDestinationCount].position);
 								reachedAtTarget = false;
 						}
